@@ -1,3 +1,4 @@
+using System.Net;
 using System.Threading;
 using GeneXus.Application;
 using GeneXus.Programs;
@@ -18,5 +19,19 @@ public class SetSessaoWebTest
          Thread.Sleep(50);
       }
       Assert.Equal("{\"Login\":\"bia\"}", session.Get("mz.login"));
+   }
+
+   [Fact]
+   public void RestSetsSessionOrAnswers500( )
+   {
+      string url = "http://localhost:8093/";
+      Host.Start(url);
+      WebClient client = new WebClient();
+      client.Headers["Content-Type"] = "application/json";
+      client.UploadString(url, "{\"sdtSessao\":{\"Login\":\"ana\"}}");
+      Assert.Equal("{\"Login\":\"ana\"}", session.Get("mz.login"));
+      client.Headers["Content-Type"] = "application/json";
+      WebException e = Assert.Throws<WebException>(() => client.UploadString(url, "{\"sdtSessao\":null}"));
+      Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)e.Response).StatusCode);
    }
 }
