@@ -7,8 +7,6 @@ using System.ServiceModel.Web;
 using System.Threading;
 using System.Web.Script.Serialization;
 using GeneXus.Application;
-namespace GeneXus.Http.Server { }
-namespace GeneXus.Http.Client { }
 namespace GeneXus.Application {
    public interface IGxSession
    {

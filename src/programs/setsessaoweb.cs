@@ -4,12 +4,8 @@ using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 using GeneXus.Application;
 using GeneXus.Procedure;
-using GeneXus.Data;
 using GeneXus.Data.NTier;
 using GeneXus.Utils;
-using GeneXus.Http;
-using GeneXus.Http.Server;
-using GeneXus.Http.Client;
 namespace GeneXus.Programs {
    public class setsessaoweb : GXProcedure
    {
